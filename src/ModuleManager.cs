@@ -44,5 +44,10 @@ public class ModuleManager : MonoBehaviour
     /// 进入模块
     /// </summary>
     public void EnterModule(string moduleName, bool isShowAds = false){
+        if(isShowAds && GlobalManager.Instance.adsManager != null)
+        {
+            GlobalManager.Instance.adsManager.SendMessage("ShowAds", AdType.AdTypeInterstitialAds);
+        }
+        SceneManager.LoadScene(moduleName);
     }
 }
