@@ -94,6 +94,11 @@ public class GlobalManager : MonoBehaviour
         PluginManager.Instance.OnAdsShowHandler += OnAdsShow;
         PluginManager.Instance.OnAdsRemoveHandler += OnAdsRemoved;
     }
+    void OnDisable()
+    {
+        PluginManager.Instance.OnAdsShowHandler -= OnAdsShow;
+        PluginManager.Instance.OnAdsRemoveHandler -= OnAdsRemoved;
+    }
     void OnAdsShow(AdType type)
     {
         // Banner ads leave audio and time running, cross-promo ads pause audio only, and all other

@@ -29,6 +29,7 @@ namespace UnityEngine
                 if (field.FieldType == typeof(Events.UnityEvent)) field.SetValue(component, new Events.UnityEvent());
             Call(component, "Awake", null);
             Call(component, "OnEnable", null);
+            if (!scene.Contains(this)) Call(component, "OnDisable", null);
             return component;
         }
 

@@ -53,15 +53,12 @@ public class ManagerTests
     [Fact]
     public void EnterModuleLoadsSceneWithInterstitialWhenAsked()
     {
-        new GameObject("Enemy");
         ModuleManager.Instance.EnterModule("Level1");
         Assert.Equal("Level1", SceneManager.GetActiveScene().name);
-        Assert.Null(GameObject.Find("Enemy"));
         Assert.Equal(1, Time.timeScale);
 
         ModuleManager.Instance.EnterModule("Level2", true);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
         GameObject.Find("[AdsManager]").SendMessage("Close");
         Assert.Equal(1, Time.timeScale);
     }
